@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Forms;
+
+static class Program
+{
+    /// <summary>
+    /// The main entry point for the application.
+    /// </summary>
+    [MTAThread]
+    static void Main()
+    {
+        Application.Run(new MainForm());
+    }
+}

@@ -1,0 +1,32 @@
+using System.Globalization;
+using System.Resources;
+
+internal sealed class ResourceAccessor
+{
+	private static ResourceManager resourceMan;
+	private static CultureInfo resourceCulture;
+
+	internal ResourceAccessor()
+	{
+	}
+
+	public static ResourceManager GetResourceManager()
+	{
+		if (resourceMan == null)
+		{
+			ResourceManager temp = new ResourceManager("NiceDice.Properties.Resources", typeof(ResourceAccessor).Assembly);
+			resourceMan = temp;
+		}
+		return resourceMan;
+	}
+
+	public static CultureInfo GetCulture()
+	{
+		return resourceCulture;
+	}
+
+	public static void SetCulture(CultureInfo culture)
+	{
+		resourceCulture = culture;
+	}
+}

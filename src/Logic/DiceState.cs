@@ -1,0 +1,8 @@
+namespace NiceDice.Logic
+{
+	public enum DiceState
+	{
+		Free,
+		Hold
+	}
+}

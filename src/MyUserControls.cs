@@ -130,6 +130,7 @@ public sealed class OverlayTextControl : Control
 		set
 		{
 			base.ForeColor = value;
+			br.Dispose();
 			br = new SolidBrush(base.ForeColor);
 		}
 	}
@@ -149,6 +150,7 @@ public sealed class OverlayTextControl : Control
 			oldImage = null;
 		}
 
+		br.Dispose();
 		base.Dispose(disposing);
 	}
 
@@ -158,8 +160,14 @@ public sealed class OverlayTextControl : Control
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
-		if (oldImage == null)
+		// nothing to draw in an empty area
+		if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
+			return;
+
+		if (oldImage == null || oldImage.Size != this.ClientSize)
 		{
+			if (oldImage != null)
+				oldImage.Dispose();
 			oldImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 		}
 
@@ -192,8 +200,10 @@ public sealed class OverlayTextControl : Control
 				Bitmap2Update.Height,
 				GraphicsUnit.Pixel,
 				imageAttributes);
+			imageAttributes.Dispose();
 		}
 
+		memoryGraphics.Dispose();
 		e.Graphics.DrawImage(oldImage, 0, 0);
 		e.Graphics.DrawString(this.Text, this.Font, br, new RectangleF(0f, 0f, this.Width - 2f, this.Height), sf);
 
@@ -293,11 +303,13 @@ public sealed class SoundPlayer
     #region Variables
     const int SND_ASYNC = 0x0001;
     const int SND_MEMORY = 0x0004;
+    const int SND_LOOP = 0x0008;
     const int SND_FILENAME = 0x00020000;
 
     byte[] bytes = null;
     string sndName = null;
     bool bLoop = false;
+    GCHandle hBytes;	// keeps bytes in place while a sound plays from them
     #endregion
 
     #region Constructors & Destructors
@@ -310,6 +322,17 @@ public sealed class SoundPlayer
     {
         bytes = new byte[stream.Length];
         stream.Read(bytes, 0, (int)stream.Length);
+        hBytes = GCHandle.Alloc(bytes, GCHandleType.Pinned);
+    }
+
+    ~SoundPlayer()
+    {
+        // stop the sound before its buffer may move
+        if (hBytes.IsAllocated)
+        {
+            PlaySound((string)null, IntPtr.Zero, 0);
+            hBytes.Free();
+        }
     }
     #endregion
 
@@ -340,9 +363,9 @@ public sealed class SoundPlayer
 	        return;
 
         if (sndName != null)
-            PlaySound(sndName, IntPtr.Zero, SND_FILENAME | SND_ASYNC);
+            PlaySound(sndName, IntPtr.Zero, SND_FILENAME | SND_ASYNC | (IsLooping() ? SND_LOOP : 0));
         else
-            PlaySound(bytes, IntPtr.Zero, (IsLooping() ? 0 : SND_ASYNC) | SND_MEMORY);
+            PlaySound(bytes, IntPtr.Zero, SND_ASYNC | (IsLooping() ? SND_LOOP : 0) | SND_MEMORY);
     }
     #endregion
 }
@@ -413,6 +436,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         set
         {
             base.ForeColor = value;
+            br.Dispose();
             br = new SolidBrush(base.ForeColor);
         }
     }
@@ -446,6 +470,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
             oldImage = null;
         }
 
+        br.Dispose();
         base.Dispose(disposing);
     }
 
@@ -460,8 +485,14 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         if (!this.Enabled)
             ProcessedImage = GetDisabledImage();
 
-        if (oldImage == null)
+        // nothing to draw in an empty area
+        if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
+            return;
+
+        if (oldImage == null || oldImage.Size != this.ClientSize)
         {
+            if (oldImage != null)
+                oldImage.Dispose();
             oldImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
         }
 
@@ -494,8 +525,10 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
                 27,
                 GraphicsUnit.Pixel,
                 imageAttributes);
+            imageAttributes.Dispose();
         }
 
+        memoryGraphics.Dispose();
         e.Graphics.DrawImage(oldImage, 0, 0);
         base.OnPaint(e);
     }

@@ -381,8 +381,8 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
     Brush	br;
     Bitmap	oldImage;
     Bitmap	img_Default;	// Normal image
-    Bitmap	img_mouseOn;	// Pressed image
-    Bitmap	img_mouseMove;	// Disabled image
+    Bitmap	img_Pressed;	// Pressed image
+    Bitmap	img_Disabled;	// Disabled image
     #endregion
 
     #region Constructors & Initializations
@@ -404,22 +404,22 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
 
     public Bitmap GetPressedImage()
     {
-        return img_mouseOn;
+        return img_Pressed;
     }
 
     public void SetPressedImage(Bitmap bmp)
     {
-        img_mouseOn = bmp;
+        img_Pressed = bmp;
     }
 
     public Bitmap GetDisabledImage()
     {
-        return img_mouseMove;
+        return img_Disabled;
     }
 
     public void SetDisabledImage(Bitmap bmp)
     {
-        img_mouseMove = bmp;
+        img_Disabled = bmp;
     }
 
     public StringFormat GetTextFormat()
@@ -506,13 +506,13 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
                 0, 0);
         }
 
-        int diameter = 60;
+        int imageWidth = 60;
         if (ProcessedImage != null)
         {
-            int destX = (this.Width - diameter) / 2;
+            int destX = (this.Width - imageWidth) / 2;
             int destY = (this.Height - 27) / 2;
 
-            Rectangle destRectangle = new Rectangle( destX, destY, diameter, 27);
+            Rectangle destRectangle = new Rectangle( destX, destY, imageWidth, 27);
             System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
             imageAttributes.SetColorKey(ImageHelper.GetKeyColor(ProcessedImage), ImageHelper.GetKeyColor(ProcessedImage));
 
@@ -521,7 +521,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
                 destRectangle,
                 0,
                 0,
-                diameter,
+                imageWidth,
                 27,
                 GraphicsUnit.Pixel,
                 imageAttributes);

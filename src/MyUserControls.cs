@@ -74,8 +74,8 @@ public sealed class OverlayTextControl : Control
 	#region Variables
 	StringFormat sf;
 	Brush br;
-	Bitmap oldImage;
-	Bitmap Bitmap2Update;
+	Bitmap backBuffer;
+	Bitmap overlayImage;
 	bool bDisableTransparency = false;
 	#endregion
 
@@ -103,12 +103,12 @@ public sealed class OverlayTextControl : Control
 
 	public Bitmap GetOverlayImage()
 	{
-		return Bitmap2Update;
+		return overlayImage;
 	}
 
 	public void SetOverlayImage(Bitmap bmp)
 	{
-		Bitmap2Update = bmp;
+		overlayImage = bmp;
 	}
 
 	public StringFormat GetTextFormat()
@@ -144,10 +144,10 @@ public sealed class OverlayTextControl : Control
 			SetOverlayImage(null);
 		}
 
-		if (oldImage != null)
+		if (backBuffer != null)
 		{
-			oldImage.Dispose();
-			oldImage = null;
+			backBuffer.Dispose();
+			backBuffer = null;
 		}
 
 		br.Dispose();
@@ -164,14 +164,14 @@ public sealed class OverlayTextControl : Control
 		if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
 			return;
 
-		if (oldImage == null || oldImage.Size != this.ClientSize)
+		if (backBuffer == null || backBuffer.Size != this.ClientSize)
 		{
-			if (oldImage != null)
-				oldImage.Dispose();
-			oldImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+			if (backBuffer != null)
+				backBuffer.Dispose();
+			backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 		}
 
-		Graphics memoryGraphics = Graphics.FromImage(this.oldImage);
+		Graphics memoryGraphics = Graphics.FromImage(this.backBuffer);
 		memoryGraphics.Clear(this.BackColor);
 
 		if (this.Parent is IBackgroundSource && !GetDisableTransparency())
@@ -181,30 +181,30 @@ public sealed class OverlayTextControl : Control
 				0, 0);
 		}
 
-		if (null != Bitmap2Update)
+		if (null != overlayImage)
 		{
-			int destX = (this.Width - Bitmap2Update.Width) / 2;
-			int destY = (this.Height - Bitmap2Update.Height) / 2;
+			int destX = (this.Width - overlayImage.Width) / 2;
+			int destY = (this.Height - overlayImage.Height) / 2;
 
-			Rectangle destRectangle = new Rectangle( destX, destY, Bitmap2Update.Width, Bitmap2Update.Height);
+			Rectangle destRectangle = new Rectangle( destX, destY, overlayImage.Width, overlayImage.Height);
 			System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
 			if (!GetDisableTransparency())
-				imageAttributes.SetColorKey(ImageHelper.GetKeyColor(Bitmap2Update), ImageHelper.GetKeyColor(Bitmap2Update));
+				imageAttributes.SetColorKey(ImageHelper.GetKeyColor(overlayImage), ImageHelper.GetKeyColor(overlayImage));
 
 			memoryGraphics.DrawImage(
-				Bitmap2Update,
+				overlayImage,
 				destRectangle,
 				0,
 				0,
-				Bitmap2Update.Width,
-				Bitmap2Update.Height,
+				overlayImage.Width,
+				overlayImage.Height,
 				GraphicsUnit.Pixel,
 				imageAttributes);
 			imageAttributes.Dispose();
 		}
 
 		memoryGraphics.Dispose();
-		e.Graphics.DrawImage(oldImage, 0, 0);
+		e.Graphics.DrawImage(backBuffer, 0, 0);
 		e.Graphics.DrawString(this.Text, this.Font, br, new RectangleF(0f, 0f, this.Width - 2f, this.Height), sf);
 
 		// Invoke Base Class onPaint Event
@@ -379,7 +379,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
     bool	bPressed;
     StringFormat	sf;
     Brush	br;
-    Bitmap	oldImage;
+    Bitmap	backBuffer;
     Bitmap	img_Default;	// Normal image
     Bitmap	img_Pressed;	// Pressed image
     Bitmap	img_Disabled;	// Disabled image
@@ -464,10 +464,10 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
             SetDisabledImage(null);
         }
 
-        if (oldImage != null)
+        if (backBuffer != null)
         {
-            oldImage.Dispose();
-            oldImage = null;
+            backBuffer.Dispose();
+            backBuffer = null;
         }
 
         br.Dispose();
@@ -489,14 +489,14 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
             return;
 
-        if (oldImage == null || oldImage.Size != this.ClientSize)
+        if (backBuffer == null || backBuffer.Size != this.ClientSize)
         {
-            if (oldImage != null)
-                oldImage.Dispose();
-            oldImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+            if (backBuffer != null)
+                backBuffer.Dispose();
+            backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
         }
 
-        Graphics memoryGraphics = Graphics.FromImage(this.oldImage);
+        Graphics memoryGraphics = Graphics.FromImage(this.backBuffer);
         memoryGraphics.Clear(this.BackColor);
 
         if (this.Parent is IBackgroundSource)
@@ -529,7 +529,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         }
 
         memoryGraphics.Dispose();
-        e.Graphics.DrawImage(oldImage, 0, 0);
+        e.Graphics.DrawImage(backBuffer, 0, 0);
         base.OnPaint(e);
     }
 

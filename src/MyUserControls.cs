@@ -336,7 +336,7 @@ public sealed class SoundPlayer
     }
     #endregion
 
-    #region DMethods
+    #region Methods
 
     public bool IsLooping()
     {

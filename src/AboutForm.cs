@@ -17,7 +17,7 @@ public sealed class AboutForm : Form
 		InitializeComponent();
 		AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute));
 		this.lblVersion.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
-		this.lblCopyright.Text = copyright.Copyright.ToString();
+		this.lblCopyright.Text = copyright.Copyright;
 		if (String.IsNullOrEmpty(AppContext.GetSettings().History))
 			this.lblRegistration.Text = "Unregistered version";
 		else

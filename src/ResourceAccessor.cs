@@ -14,8 +14,7 @@ internal sealed class ResourceAccessor
 	{
 		if (resourceMan == null)
 		{
-			ResourceManager temp = new ResourceManager("NiceDice.Properties.Resources", typeof(ResourceAccessor).Assembly);
-			resourceMan = temp;
+			resourceMan = new ResourceManager("NiceDice.Properties.Resources", typeof(ResourceAccessor).Assembly);
 		}
 		return resourceMan;
 	}

@@ -4,7 +4,7 @@ public static class ImageHelper
 {
 	#region Methods
 	// The part of the bitmap under the rectangle
-	public static Bitmap Manipulate(Bitmap bmp, Rectangle rect)
+	public static Bitmap Crop(Bitmap bmp, Rectangle rect)
 	{
 		rect.Intersect(new Rectangle(Point.Empty, bmp.Size));
 		return bmp.Clone(rect, bmp.PixelFormat);

@@ -177,7 +177,7 @@ public sealed class OverlayTextControl : Control
 		if (this.Parent is IBackgroundSource && !GetDisableTransparency())
 		{
 			IBackgroundSource panel = (IBackgroundSource)this.Parent;
-			memoryGraphics.DrawImage(ImageHelper.Manipulate(panel.Background, this.Bounds),
+			memoryGraphics.DrawImage(ImageHelper.Crop(panel.Background, this.Bounds),
 				0, 0);
 		}
 
@@ -502,7 +502,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         if (this.Parent is IBackgroundSource)
         {
             IBackgroundSource panel = (IBackgroundSource)this.Parent;
-            memoryGraphics.DrawImage(ImageHelper.Manipulate(panel.Background, this.Bounds),
+            memoryGraphics.DrawImage(ImageHelper.Crop(panel.Background, this.Bounds),
                 0, 0);
         }
 

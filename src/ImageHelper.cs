@@ -15,5 +15,15 @@ public static class ImageHelper
 	{
 		return bmp.GetPixel(0, 0);
 	}
+
+	// A bitmap of the size: the old one while it fits, else a new one in its place
+	public static Bitmap GetBuffer(Bitmap old, Size size)
+	{
+		if (old != null && old.Size == size)
+			return old;
+		if (old != null)
+			old.Dispose();
+		return new Bitmap(size.Width, size.Height);
+	}
 	#endregion
 }

@@ -164,12 +164,7 @@ public sealed class OverlayTextControl : Control
 		if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
 			return;
 
-		if (backBuffer == null || backBuffer.Size != this.ClientSize)
-		{
-			if (backBuffer != null)
-				backBuffer.Dispose();
-			backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
-		}
+		backBuffer = ImageHelper.GetBuffer(backBuffer, this.ClientSize);
 
 		Graphics memoryGraphics = Graphics.FromImage(this.backBuffer);
 		memoryGraphics.Clear(this.BackColor);
@@ -489,12 +484,7 @@ public sealed class ImageButton : System.Windows.Forms.Control, IBackgroundSourc
         if (this.ClientSize.Width == 0 || this.ClientSize.Height == 0)
             return;
 
-        if (backBuffer == null || backBuffer.Size != this.ClientSize)
-        {
-            if (backBuffer != null)
-                backBuffer.Dispose();
-            backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
-        }
+        backBuffer = ImageHelper.GetBuffer(backBuffer, this.ClientSize);
 
         Graphics memoryGraphics = Graphics.FromImage(this.backBuffer);
         memoryGraphics.Clear(this.BackColor);
